@@ -257,7 +257,7 @@ public class StateManager : MonoBehaviour
 		if (inputManager.inputEventState == InputEventState.Began) {
 			if (Screen.fullScreen == true)
 				Screen.fullScreen = false;
-			if (Screen.fullScreen == false)
+			else if (Screen.fullScreen == false)
 				Screen.fullScreen = true;	
 		}
 		
