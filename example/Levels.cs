@@ -146,5 +146,27 @@ public static class Levels
                 field.SetValue(manager, new Material { name = field.Name });
         }
         Clickable("InverterPlate_Bolt", "Bolt").transform.parent = manager.inverterPlate.transform;
+
+        // The scene's other components. None has a collider, so none stands in the way of a click.
+        GameObject orbitCamera = new GameObject("Orbit Camera");
+        orbitCamera.AddComponent<Camera>();
+        orbitCamera.AddComponent<MouseOrbit>().target = manager.trunk.transform;
+        GameObject backdrop = Shown(new GameObject("Backdrop"));
+        backdrop.transform.position = new Vector3(0f, 0f, 9f);
+        // A 1920 by 1080 picture, which DynamicAspectRatio scales to the view's size at its depth.
+        backdrop.transform.localScale = new Vector3(1920f, 1080f, 1f);
+        backdrop.AddComponent<DynamicAspectRatio>().mainCamera = camera;
+        HideUntil hideUntil = Shown(new GameObject("HideUntil")).AddComponent<HideUntil>();
+        hideUntil.inputManager = input;
+        hideUntil.stateToHideOn = "Static Camera 8";
+        hideUntil.stateToShowOn = "Static Camera 4";
+        GameObject resetAnimation = new GameObject("ResetAnimation");
+        resetAnimation.AddComponent<Animator>();
+        ResetAnimation reset = resetAnimation.AddComponent<ResetAnimation>();
+        reset.inputManager = input;
+        reset.stateToRestOn = "Static Camera 4";
+        reset.animationName = "Idle";
+        Shown(new GameObject("HighlightLerp")).AddComponent<HighlightLerp>();
+        new GameObject("Cursor3D").AddComponent<Cursor3D>();
     }
 }

@@ -20,6 +20,7 @@ public class Player
     readonly TextWriter output;
     readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
     GameObject underMouse;
+    bool levelNotStarted;
 
     public static int Main(string[] args)
     {
@@ -63,6 +64,7 @@ public class Player
         underMouse = null;
         Levels.Build(level);
         Application.loadedLevelName = level;
+        levelNotStarted = true;
     }
 
     /// <summary>
@@ -72,6 +74,7 @@ public class Player
     public void Frame(bool mouseButton = false)
     {
         Input.SetMouseButton(0, mouseButton);
+        levelNotStarted = false;
         foreach (MonoBehaviour behaviour in Level.behaviours.ToArray())
             if (behaviour.gameObject.activeInHierarchy && started.Add(behaviour))
                 Send(behaviour, "Start");
@@ -189,6 +192,9 @@ public class Player
             default:
                 throw new ArgumentException("no command \"" + words[0] + "\"; the commands are click, touch, hover, orbit, move, event, wait and show");
             }
+            // A level loaded at the end of the command's last frame runs its first frame before the status.
+            if (levelNotStarted)
+                Frame();
             output.WriteLine(Status());
         } catch (Exception e) {
             output.WriteLine("error: " + e.Message);
@@ -247,7 +253,7 @@ public class Player
             }
             throw new ArgumentException("\"" + target.name + "\" has no method " + name + " taking " + arguments + " argument(s)");
         }
-        throw new ArgumentException("event needs an object's name, a method and at most one argument");
+        throw new ArgumentException("no object named \"" + string.Join(" ", words, 1, Math.Max(0, words.Length - 2)) + "\"");
     }
 
     static object Argument(string word, Type type)

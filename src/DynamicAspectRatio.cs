@@ -10,10 +10,15 @@ public class DynamicAspectRatio : MonoBehaviour {
 
     double width;
     double height;
+    Vector3 startScale;
 
     public DynamicAspectRatio() { 
         targetWidth = 1920;
         targetHeight = 1080;
+    }
+
+    public void Start() {
+        startScale = this.gameObject.transform.localScale;
     }
 
     /// <summary>
@@ -25,11 +30,9 @@ public class DynamicAspectRatio : MonoBehaviour {
         height = 2.0d * depth * Mathf.Tan( (float) (mainCamera.fieldOfView * 0.5 * 0.017453292f));
         width = height * mainCamera.aspect;
         
-        // This multiplies the current scale every frame, so the ratio compounds rather than being
-        // applied once.
         this.gameObject.transform.localScale = new Vector3(
-            (float) ((this.gameObject.transform.localScale.x) * (width / targetWidth)),
-            (float) ((this.gameObject.transform.localScale.y) * (height / targetHeight)),
+            (float) ((startScale.x) * (width / targetWidth)),
+            (float) ((startScale.y) * (height / targetHeight)),
             (float) 1);
     }
 }

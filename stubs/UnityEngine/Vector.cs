@@ -14,7 +14,7 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 
-        public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
+        public override string ToString() { return string.Format("({0:0.###}, {1:0.###})", x, y); }
     }
 
     public struct Vector3
@@ -51,6 +51,6 @@ namespace UnityEngine
         public override bool Equals(object other) { return other is Vector3 && this == (Vector3) other; }
         public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 
-        public override string ToString() { return string.Format("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
+        public override string ToString() { return string.Format("({0:0.###}, {1:0.###}, {2:0.###})", x, y, z); }
     }
 }
