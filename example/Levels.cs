@@ -82,7 +82,7 @@ public static class Levels
         return shown;
     }
 
-    static Texture2D Placeholder(string name) { return new Texture2D(1, 1) { name = name }; }
+    static Texture2D Placeholder(string name) { return new Texture2D { name = name }; }
 
     static Button3D Button(string name)
     {

@@ -45,7 +45,7 @@ public class Player
         Application.platform = RuntimePlatform.LinuxPlayer;
         Application.levelToLoad = null;
         Screen.fullScreen = false;
-        Cursor.SetCursor(null, Vector2.zero, CursorMode.Auto);
+        Cursor.SetCursor(null, Vector2.zero, CursorMode.ForceSoftware);
         Input.mousePosition = Vector3.zero;
         Input.touches.Clear();
         Load(level);

@@ -31,7 +31,6 @@ namespace UnityEngine
 
     public enum CursorMode
     {
-        Auto,
         ForceSoftware
     }
 

@@ -4,7 +4,6 @@ namespace UnityEngine
     public enum TransparencySortMode
     {
         Default,
-        Perspective,
         Orthographic
     }
 

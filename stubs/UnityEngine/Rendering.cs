@@ -4,14 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Texture2D : Object
-    {
-        public readonly int width;
-        public readonly int height;
-
-        /// <summary>A blank placeholder of that size.</summary>
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
+    /// <summary>A blank placeholder with a name.</summary>
+    public class Texture2D : Object { }
 
     public class Material : Object
     {
