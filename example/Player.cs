@@ -276,6 +276,8 @@ public class Player
             parts.Add("material " + material + ", texture " + (material.mainTexture == null ? "none" : material.mainTexture.name) +
                 string.Concat(material.namedColors.Select(c => ", " + c.Key + " " + c.Value)));
         }
+        if (shown.camera != null)
+            parts.Add("transparency sort " + shown.camera.transparencySortMode);
         Animator animator = shown.GetComponent<Animator>();
         if (animator != null)
             parts.Add("animator " + (animator.currentState ?? "no state") +
