@@ -57,9 +57,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public readonly Type requiredType;
-
-        public RequireComponent(Type requiredType) { this.requiredType = requiredType; }
+        public RequireComponent(Type requiredType) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
