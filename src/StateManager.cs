@@ -571,10 +571,10 @@ public class StateManager : MonoBehaviour
 					// dividing by 0.5 maps it to 0..1. For example, at 0.25 s the factor is 0.5.
 					// The outline alpha is then 0.5 and the tint is (0.75, 1, 0.75, 1). At 0.5 s
 					// the outline is fully green and the tint is white.
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					// Because batteryOutlineMaterial is assigned first, `.material` then returns a
-					// per-renderer instance, so each part pulses on its own copy.
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					// The colours go on the shared outline material: reading `.material` right after
+					// assigning it would clone a new instance every frame.
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				toolsIcon.SetActive(false);
 				Cursor.SetCursor(nonInsulatedWrenchCursor, cursorHotSpot, CursorMode.ForceSoftware);
@@ -631,8 +631,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in negativeGround.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				// Reset animation interaction
 				selectedAnimator = negativeGround.GetComponent<Animator>();
@@ -720,8 +720,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlug.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				// Turn Off
@@ -761,8 +761,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlug.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				// Turn Off
@@ -799,8 +799,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlug.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				// Turn Off
@@ -850,8 +850,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlug.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 			}
 		} else if (state == STATE.CAMERA_SIX_ONE) { 
@@ -920,8 +920,8 @@ public class StateManager : MonoBehaviour
 					foreach (Renderer render in servicePlugAsKey.GetComponentsInChildren<Renderer>())
 					{
 						render.material = batteryOutlineMaterial;
-						render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-						render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+						render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+						render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 					}
 					selectedAnimator.SetBool("Previous", false);
 				}
@@ -959,8 +959,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlugAsKey.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				selectedAnimator = servicePlugAsKey.GetComponent<Animator>();
 				selectedAnimator.SetBool("Previous", false);
@@ -998,8 +998,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in servicePlugAsKey.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				selectedAnimator = servicePlugAsKey.GetComponent<Animator>();
 				selectedAnimator.SetBool("Previous", false);
@@ -1052,8 +1052,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in protectiveCover.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				Cursor.SetCursor(screwdriverCursor, cursorHotSpot, CursorMode.ForceSoftware);
 				selectedAnimator = protectiveCover.GetComponent<Animator>();
@@ -1107,8 +1107,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in protectiveCover.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				selectedAnimator = protectiveCover.GetComponent<Animator>();
 				selectedAnimator.SetBool("Unbolt", false);
@@ -1321,8 +1321,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in hvPowerLines.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				Cursor.SetCursor(screwdriverCursor, cursorHotSpot, CursorMode.ForceSoftware);
 				nextButton.SetState(ButtonState.Off);
@@ -1378,8 +1378,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in hvPowerLines.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				previousButton.SetState(ButtonState.Available);
@@ -1446,8 +1446,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in ecuCables.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				previousButton.SetState(ButtonState.Available);
@@ -1537,14 +1537,14 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in tractionBatteryBolt1.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				foreach (Renderer render in tractionBatteryBolt2.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				// Checked every idle frame, so the completion text and Restart button appear on
 				// the first frame after the second bolt is removed.
@@ -1777,8 +1777,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in inverterPlate.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				nextButton.SetState(ButtonState.Off);
 				previousButton.SetState(ButtonState.Available);
@@ -1815,8 +1815,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in inverterPlate.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				Cursor.SetCursor(wrenchCursor, cursorHotSpot, CursorMode.ForceSoftware);
 				nextButton.SetState(ButtonState.Off);
@@ -1853,8 +1853,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in inverterPlate.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				Cursor.SetCursor(glovesCursor, cursorHotSpot, CursorMode.ForceSoftware);
 				nextButton.SetState(ButtonState.Off);
@@ -1881,8 +1881,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in inverterPlate.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				multimeter2.SetActive(true);
 				multimeterIcon2.SetActive(true);
@@ -1996,8 +1996,8 @@ public class StateManager : MonoBehaviour
 				foreach (Renderer render in inverterPlate.GetComponentsInChildren<Renderer>())
 				{
 					render.material = batteryOutlineMaterial;
-					render.material.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
-					render.material.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
+					render.sharedMaterial.SetColor("_OutlineColor", Color.Lerp(new Color(0, 1, 0, 0), new Color(0, 1, 0, 1), Mathf.PingPong(Time.time, 0.5f)/0.5f));
+					render.sharedMaterial.SetColor("_Color", Color.Lerp(new Color(0.5f, 1, 0.5f, 1), new Color(1, 1, 1, 1), (Mathf.PingPong(Time.time, 0.5f)/0.5f)));
 				}
 				Cursor.SetCursor(null, Vector2.zero, CursorMode.ForceSoftware);
 				// The final step holds the camera on the inverter view.

@@ -99,6 +99,12 @@ public class ModuleTests : Session
         Start("Module 0");
         Next(13);
         Assert.Equal(STATE.CAMERA_FOUR_TWO, Manager.state);
+        Renderer highlighted = Manager.negativeGround.renderer;
+        Material outline = highlighted.sharedMaterial;
+        float alpha = outline.GetColor("_OutlineColor").a;
+        Type("wait 0.1");
+        Assert.Same(outline, highlighted.sharedMaterial);
+        Assert.NotEqual(alpha, outline.GetColor("_OutlineColor").a);
         Type("click TwelveVoltBattery_NegativeGround");
         Assert.Equal(STATE.CAMERA_FOUR_THREE, Manager.state);
         Assert.True(Manager.negativeGround.GetComponent<Animator>().GetBool("Loosen Bolt"));
