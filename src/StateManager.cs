@@ -1139,6 +1139,8 @@ public class StateManager : MonoBehaviour
 					selectedAnimator = protectiveCover.GetComponent<Animator>();
 					selectedAnimator.SetBool("Lift", false);
 					selectedAnimator.SetBool("Previous", false);
+					// The lift turned the plate's collider off; the step before it clicks the plate.
+					protectiveCover.collider.enabled = true;
 					// Restores the plate to its unbolted pose, which the step before the lift
 					// expects.
 					selectedAnimator.Play("Unbolt Protective Plate");
