@@ -39,9 +39,9 @@ public class MouseOrbit : MonoBehaviour {
     }
 
     public void LateUpdate () {
-        // Scrolling up reduces distance; nothing clamps it, so it can reach zero or go negative
-        // and flip behind the target.
-        distance -= Input.GetAxis("Mouse ScrollWheel");
+        // Scrolling up reduces distance, down to one unit, so the camera never reaches or passes
+        // the target.
+        distance = Mathf.Max(distance - Input.GetAxis("Mouse ScrollWheel"), 1f);
     
         // The 0.02 factor is a fixed step and ignores frame time, so speed depends on frame rate.
         x += Input.GetAxis ("Mouse X") * xSpeed * 0.02f;

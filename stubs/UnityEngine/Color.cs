@@ -28,6 +28,8 @@ namespace UnityEngine
     {
         public static float Tan(float radians) { return (float) Math.Tan(radians); }
 
+        public static float Max(float a, float b) { return a > b ? a : b; }
+
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : value > max ? max : value;
