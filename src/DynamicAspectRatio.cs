@@ -27,12 +27,12 @@ public class DynamicAspectRatio : MonoBehaviour {
     /// </summary>
     public void Update() {
         double depth = Vector3.Distance(this.gameObject.transform.position, mainCamera.transform.position);
-        height = 2.0d * depth * Mathf.Tan( (float) (mainCamera.fieldOfView * 0.5 * 0.017453292f));
+        height = 2.0d * depth * Mathf.Tan( (float) (mainCamera.fieldOfView * 0.5 * Mathf.Deg2Rad));
         width = height * mainCamera.aspect;
         
         this.gameObject.transform.localScale = new Vector3(
-            (float) ((startScale.x) * (width / targetWidth)),
-            (float) ((startScale.y) * (height / targetHeight)),
-            (float) 1);
+            (float) (startScale.x * (width / targetWidth)),
+            (float) (startScale.y * (height / targetHeight)),
+            1f);
     }
 }

@@ -26,6 +26,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = (float) (Math.PI / 180);
+
         public static float Tan(float radians) { return (float) Math.Tan(radians); }
 
         public static float Max(float a, float b) { return a > b ? a : b; }
