@@ -1344,10 +1344,8 @@ public class StateManager : MonoBehaviour
 						wireWrap2.SetActive(true);
 						// The wraps are snapped to the power lines' height before the lift plays,
 						// so they start level with the lines.
-						var y1 = hvPowerLines.transform.position.y;
-						wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, y1, wireWrap1.transform.position.z);
-						var y2 = hvPowerLines.transform.position.y;
-						wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, y2, wireWrap2.transform.position.z);
+						wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, hvPowerLines.transform.position.y, wireWrap1.transform.position.z);
+						wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, hvPowerLines.transform.position.y, wireWrap2.transform.position.z);
 						selectedAnimator.SetBool("Lift", true);
 						selectedAnimator.SetBool("Previous", false);
 						inputManager.animator.SetTrigger("Next");
@@ -1390,10 +1388,8 @@ public class StateManager : MonoBehaviour
 				selectedAnimator.SetBool("Lift", false);
 				// The wraps hover 0.005 units above the lines while waiting. The sum is a double
 				// and is cast back to float. For example, a line height of 1.2 gives 1.205.
-				var y = hvPowerLines.transform.position.y+0.005;
-				wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, (float)y, wireWrap1.transform.position.z);
-				var y2 = hvPowerLines.transform.position.y+0.005;
-				wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, (float)y2, wireWrap2.transform.position.z);
+				wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, (float) (hvPowerLines.transform.position.y + 0.005), wireWrap1.transform.position.z);
+				wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, (float) (hvPowerLines.transform.position.y + 0.005), wireWrap2.transform.position.z);
 				Cursor.SetCursor(glovesCursor, cursorHotSpot, CursorMode.ForceSoftware);
 			}
 		} else if (state == STATE.CAMERA_NINE_ONE) { 
@@ -1456,10 +1452,8 @@ public class StateManager : MonoBehaviour
 				selectedAnimator = ecuCables.GetComponent<Animator>();
 				// Forces the ECU cables' stationary clip every idle frame.
 				selectedAnimator.Play("Stationary ECU Cables");
-				var y1 = hvPowerLines.transform.position.y+0.005;
-				wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, (float)y1, wireWrap1.transform.position.z);
-				var y2 = hvPowerLines.transform.position.y+0.005;
-				wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, (float)y2, wireWrap2.transform.position.z);
+				wireWrap1.transform.position = new Vector3(wireWrap1.transform.position.x, (float) (hvPowerLines.transform.position.y + 0.005), wireWrap1.transform.position.z);
+				wireWrap2.transform.position = new Vector3(wireWrap2.transform.position.x, (float) (hvPowerLines.transform.position.y + 0.005), wireWrap2.transform.position.z);
 			}
 		} else if (state == STATE.CAMERA_TEN_ONE) { 
 			if (selectedGameObject != null && inputManager.inputEventState == InputEventState.Began)
