@@ -34,7 +34,7 @@ public class MouseOrbit : MonoBehaviour {
         y = angles.x;
 
         // Make the rigid body not change rotation
-        if ((bool) GetComponent(typeof(Rigidbody)))
+        if (GetComponent(typeof(Rigidbody)))
             ((Rigidbody)GetComponent(typeof(Rigidbody))).freezeRotation = true;
     }
 

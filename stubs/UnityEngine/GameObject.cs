@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         public string name { get; set; }
 
-        /// <summary>True when the object exists, as in `if ((bool) GetComponent(...))`.</summary>
+        /// <summary>True when the object exists, as in `if (GetComponent(...))`.</summary>
         public static implicit operator bool(Object exists) { return !ReferenceEquals(exists, null); }
 
         public override string ToString() { return name; }
