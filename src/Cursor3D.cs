@@ -10,7 +10,7 @@ public class Cursor3D : MonoBehaviour {
     /// Places the cursor just in front of the camera at the given screen point.
     /// </summary>
     public void SetCursorPosition(Camera cam, Vector3 screenPoint) {
-        Ray mouseCoord = cam.ScreenPointToRay(screenPoint);
-        this.gameObject.transform.position = mouseCoord.origin + (mouseCoord.direction * 0.01f);
+        Ray ray = cam.ScreenPointToRay(screenPoint);
+        this.gameObject.transform.position = ray.origin + (ray.direction * 0.01f);
     }
 }
